@@ -385,7 +385,7 @@ namespace Aetherium.Compatability
             // attack-speed row does not use the count.
             AddItem(ItemBase<UnstableDesign>.instance, count => new List<float>
             {
-                (((int)UnstableDesign.LunarChimeraBaseDamageBoost + ((int)UnstableDesign.LunarChimeraAdditionalDamageBoost * count - 1)) * 0.1f),
+                (((int)UnstableDesign.LunarChimeraBaseDamageBoost + ((int)UnstableDesign.LunarChimeraAdditionalDamageBoost * (count - 1))) * 0.1f),
                 ((int)UnstableDesign.LunarChimeraBaseHPBoost * count * 0.1f),
                 ((int)UnstableDesign.LunarChimeraBaseAttackSpeedBoost * 0.1f),
                 ((int)UnstableDesign.LunarChimeraBaseMovementSpeedBoost * count * 0.14f),
