@@ -147,11 +147,11 @@ namespace Aetherium.Compatability
 
             // Luck is rounded up, so 0.5 acts as 1 and -0.5 acts as 0. With chance 0.1, luck 1
             // gives 1 - 0.9^2 = 0.19, and luck -1 gives 0.1^2 = 0.01.
-            int flooredLuck = (int)Math.Ceiling(luck);
-            if (flooredLuck > 0)
-                return 1 - (float)Math.Pow(1 - chance, flooredLuck + 1);
-            else if (flooredLuck < 0)
-                return (float)Math.Pow(chance, -flooredLuck + 1);
+            int roundedLuck = (int)Math.Ceiling(luck);
+            if (roundedLuck > 0)
+                return 1 - (float)Math.Pow(1 - chance, roundedLuck + 1);
+            else if (roundedLuck < 0)
+                return (float)Math.Pow(chance, -roundedLuck + 1);
             // Zero luck, or any luck above -1 and up to 0, leaves the chance unchanged.
             return chance;
         }
