@@ -305,7 +305,7 @@ namespace Aetherium.Compatability
             {
                 AddItem(ItemBase<InspiringDrone>.instance, count => new List<float>
                 {
-                    (float)InspiringDrone.AllStatValueGrantedPercentage * count,
+                    InspiringDrone.AllStatValueGrantedPercentage * count,
                     3f * count,
                     12f + 2f * count
                 },
@@ -317,7 +317,7 @@ namespace Aetherium.Compatability
             {
                 AddItem(ItemBase<InspiringDrone>.instance, count => new List<float>
                 {
-                    (float)InspiringDrone.AllStatValueGrantedPercentage * count,
+                    InspiringDrone.AllStatValueGrantedPercentage * count,
                 },
                 new Line("Stats Shared: ", ItemStatsDef.ValueType.Utility, ItemStatsDef.MeasurementUnits.Percentage));
             }
@@ -372,9 +372,9 @@ namespace Aetherium.Compatability
             AddItem(ItemBase<AlienMagnetGravityRework>.instance, count => new List<float>
             {
                 (int)AlienMagnetGravityRework.HitsRequiredToLevitate,
-                (float)AlienMagnetGravityRework.LevitationDuration * count,
+                AlienMagnetGravityRework.LevitationDuration * count,
                 Stack(1f, AlienMagnetGravityRework.PullStrengthIncrease, count),
-                1f / (1f + (count - 1) * (float)AlienMagnetGravityRework.SelfPullReduction)
+                1f / (1f + (count - 1) * AlienMagnetGravityRework.SelfPullReduction)
             },
             new Line("Hits to Levitate: ", ItemStatsDef.ValueType.Utility, ItemStatsDef.MeasurementUnits.Number),
             new Line("Levitation Duration: ", ItemStatsDef.ValueType.Utility, ItemStatsDef.MeasurementUnits.Seconds),
