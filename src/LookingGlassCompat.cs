@@ -97,12 +97,12 @@ namespace Aetherium.Compatability
 
         /// <summary>
         /// Uses the same guards as Register: a null wrapper, a missing EquipmentDef (Unity object
-        /// truthiness) or an index of -1 leaves the array untouched.
+        /// truthiness) or an index of None leaves the array untouched.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void AddEquipment(EquipmentBase equipment, Func<List<float>> values, params Line[] lines)
         {
-            if (equipment == null || !equipment.EquipmentDef || (int)equipment.EquipmentDef.equipmentIndex == -1)
+            if (equipment == null || !equipment.EquipmentDef || equipment.EquipmentDef.equipmentIndex == EquipmentIndex.None)
                 return;
 
             ItemStatsDef def = Create(lines);
@@ -117,9 +117,9 @@ namespace Aetherium.Compatability
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void Register(ItemBase item, ItemStatsDef def)
         {
-            // Skips items that are disabled or not yet indexed; without the -1 check the array
+            // Skips items that are disabled or not yet indexed; without the None check the array
             // write below would throw.
-            if (item == null || !item.ItemDef || (int)item.ItemDef.itemIndex == -1)
+            if (item == null || !item.ItemDef || item.ItemDef.itemIndex == ItemIndex.None)
                 return;
 
             //Replace the default definition with our own
