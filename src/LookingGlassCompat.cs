@@ -292,7 +292,7 @@ namespace Aetherium.Compatability
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void RegisterTier3()
         {
-            // Single row; the trailing comma in the list keeps it a one-element list.
+            // Single row: sword damage stacks linearly.
             AddItem(ItemBase<BlasterSword>.instance, count => new List<float>
             {
                 Stack(BlasterSword.BaseSwordDamageMultiplier, BlasterSword.AdditionalSwordDamageMultiplier, count),
